@@ -1,0 +1,20 @@
+using System.Collections.Generic;
+using Pathfinding;
+
+namespace ZenveVik.PathFinding
+{
+    public static class PathFinding
+    {
+        /// <summary>
+        /// Casts a straight line on the active grid graph and returns the nodes it crosses, from
+        /// from to to, or null when a node that is not walkable blocks it.
+        /// </summary>
+        public static List<GraphNode> RaycastLine(NNInfo to, NNInfo from)
+        {
+            List<GraphNode> nodes = new List<GraphNode>();
+            if (GridGraph.active.Linecast(from.position, to.position, nodes))
+                return null;
+            return nodes;
+        }
+    }
+}

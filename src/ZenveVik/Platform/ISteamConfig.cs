@@ -1,0 +1,7 @@
+namespace ZenveVik.Platform
+{
+    public interface ISteamConfig
+    {
+        uint GetAppId();
+    }
+}

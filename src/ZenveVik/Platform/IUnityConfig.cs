@@ -1,0 +1,6 @@
+namespace ZenveVik.Platform
+{
+    public interface IUnityConfig
+    {
+    }
+}

@@ -1,0 +1,44 @@
+using UnityEngine;
+
+namespace ZenveVik.Shape
+{
+    /// <summary>
+    /// A disc of radius Range around Offset, outlined by Smoothness points.
+    /// </summary>
+    public class ShapeCircle : Shape
+    {
+        public ShapeCircle(IShapeCircle data) : this(data.GetOffset(), data.GetRadius(), 24)
+        {
+        }
+
+        public ShapeCircle(Vector3 offset, float radius, int smoothness)
+        {
+            Offset = offset;
+            Range = radius;
+            Smoothness = smoothness;
+        }
+
+        public static bool InArea(IShapeCircle data, Vector3 center, Vector3 lookAt, Vector3 p)
+        {
+            return ShapeMath.Local(data.GetOffset(), center, lookAt, p, out Vector3 direction).magnitude <= data.GetRadius();
+        }
+
+        protected override ShapeGeometry GetGeometry()
+        {
+            return ShapeMath.Fan(Offset, GetOutline(), true);
+        }
+
+        public override Ray[] GetRays(Transform tr)
+        {
+            return ShapeMath.Rays(tr, Offset, GetOutline());
+        }
+
+        private Vector3[] GetOutline()
+        {
+            Vector3[] outline = new Vector3[Smoothness];
+            for (int i = 0; i < Smoothness; i++)
+                outline[i] = ShapeMath.Point(Offset, 360f * i / Smoothness, Range);
+            return outline;
+        }
+    }
+}
