@@ -83,32 +83,35 @@ namespace Pathfinding
 
         /// <summary>
         /// Adds to trace the nodes that the line from one point to the other crosses, in order, and
-        /// returns true when one of them is not walkable. A diagonal step also crosses the cell
-        /// beside it, so a line never slips between two blocked corners.
+        /// returns true when one of them is not walkable. Where the line passes through a corner,
+        /// both cells beside it count as crossed, so it never slips between two blocked cells.
         /// </summary>
         public bool Linecast(Vector3 from, Vector3 to, List<GraphNode> trace)
         {
-            int x = (int)MathF.Floor(from.x / nodeSize), z = (int)MathF.Floor(from.z / nodeSize);
+            float fromX = from.x / nodeSize, fromZ = from.z / nodeSize;
+            float dx = to.x / nodeSize - fromX, dz = to.z / nodeSize - fromZ;
+            int x = (int)MathF.Floor(fromX), z = (int)MathF.Floor(fromZ);
             int endX = (int)MathF.Floor(to.x / nodeSize), endZ = (int)MathF.Floor(to.z / nodeSize);
-            int dx = Math.Abs(endX - x), dz = Math.Abs(endZ - z);
-            int stepX = Math.Sign(endX - x), stepZ = Math.Sign(endZ - z);
-            int error = dx - dz;
+            int stepX = Math.Sign(dx), stepZ = Math.Sign(dz);
+            // The part of the line, from 0 to 1, at which it next crosses a cell's side in x and in z.
+            float nextX = stepX > 0 ? (x + 1 - fromX) / dx : stepX < 0 ? (fromX - x) / -dx : float.MaxValue;
+            float nextZ = stepZ > 0 ? (z + 1 - fromZ) / dz : stepZ < 0 ? (fromZ - z) / -dz : float.MaxValue;
             bool blocked = Visit(x, z, trace);
             while (x != endX || z != endZ)
             {
-                int doubled = 2 * error;
-                bool moveX = doubled > -dz, moveZ = doubled < dx;
+                bool moveX = z == endZ || (x != endX && nextX <= nextZ + 1e-5f);
+                bool moveZ = x == endX || (z != endZ && nextZ <= nextX + 1e-5f);
                 if (moveX && moveZ)
-                    blocked |= Visit(x + stepX, z, trace);
+                    blocked |= Visit(x + stepX, z, trace) | Visit(x, z + stepZ, trace);
                 if (moveX)
                 {
-                    error -= dz;
                     x += stepX;
+                    nextX += 1 / Math.Abs(dx);
                 }
                 if (moveZ)
                 {
-                    error += dx;
                     z += stepZ;
+                    nextZ += 1 / Math.Abs(dz);
                 }
                 blocked |= Visit(x, z, trace);
             }

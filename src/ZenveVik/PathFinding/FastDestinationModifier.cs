@@ -5,8 +5,8 @@ using UnityEngine;
 namespace ZenveVik.PathFinding
 {
     /// <summary>
-    /// Cuts vectorPath points between each point and the farthest later point with a clear line to
-    /// it.
+    /// Cuts vectorPath points, and their nodes in path, between each point and the farthest later
+    /// point with a clear line to it.
     /// </summary>
     [System.Serializable]
     [RequireComponent(typeof(Seeker))]
@@ -37,6 +37,7 @@ namespace ZenveVik.PathFinding
 
                     int index = i + 1;
                     p.vectorPath.RemoveRange(index, j - i - 1);
+                    p.path.RemoveRange(index, j - i - 1);
                     break;
                 }
             }

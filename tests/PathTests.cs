@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+using System.Linq;
+using Pathfinding;
+using UnityEngine;
+using Xunit;
+using ZenveVik.PathFinding;
+
+namespace Tests
+{
+    public class PathTests : SceneTest
+    {
+        private static readonly int[,] aroundTheWall =
+        {
+            { 2, 2 }, { 3, 3 }, { 4, 4 }, { 4, 5 }, { 4, 6 }, { 4, 7 }, { 5, 7 }, { 6, 7 }, { 6, 6 }, { 7, 5 }, { 8, 4 }, { 8, 3 }, { 8, 2 }
+        };
+
+        /// <summary>
+        /// A 10 by 10 grid with a wall at x 5 from z 0 to 6, made the active graph.
+        /// </summary>
+        private static GridGraph WalledGrid()
+        {
+            GridGraph.active = new GridGraph(10, 10);
+            for (int z = 0; z <= 6; z++)
+                GridGraph.active.GetNode(5, z).Walkable = false;
+            return GridGraph.active;
+        }
+
+        private static Path PathThrough(GridGraph grid, int[,] cells)
+        {
+            Path path = new Path();
+            for (int i = 0; i < cells.GetLength(0); i++)
+            {
+                GraphNode node = grid.GetNode(cells[i, 0], cells[i, 1]);
+                path.path.Add(node);
+                path.vectorPath.Add(node.position);
+            }
+            return path;
+        }
+
+        private static void AssertShortenedAroundTheWall(GridGraph grid, Path path)
+        {
+            Assert.InRange(path.vectorPath.Count, 3, 6);
+            Assert.Equal(grid.GetNode(2, 2).position, path.vectorPath.First());
+            Assert.Equal(grid.GetNode(8, 2).position, path.vectorPath.Last());
+            Assert.Equal(path.path.Count, path.vectorPath.Count);
+            for (int i = 0; i < path.path.Count; i++)
+                Assert.Equal(path.path[i].position, path.vectorPath[i]);
+            for (int i = 0; i + 1 < path.vectorPath.Count; i++)
+                Assert.False(grid.Linecast(path.vectorPath[i], path.vectorPath[i + 1], new List<GraphNode>()), "segment " + i + " crosses the wall");
+        }
+
+        [Fact]
+        public void SimplifierKeepsTheEndsAndACornerThatSeesBoth()
+        {
+            GridGraph grid = WalledGrid();
+            SimplifierModifier modifier = new GameObject("Seeker").AddComponent<SimplifierModifier>();
+            Path path = PathThrough(grid, aroundTheWall);
+            modifier.Apply(path);
+            AssertShortenedAroundTheWall(grid, path);
+        }
+
+        [Fact]
+        public void FastDestinationKeepsItsNodesPairedAndNeverCutsTheWall()
+        {
+            GridGraph grid = WalledGrid();
+            FastDestinationModifier modifier = new GameObject("Seeker").AddComponent<FastDestinationModifier>();
+            Path path = PathThrough(grid, aroundTheWall);
+            modifier.Apply(path);
+            AssertShortenedAroundTheWall(grid, path);
+        }
+
+        [Fact]
+        public void ShortPathsAreLeftAndOpenGroundBecomesOneLineInModifierOrder()
+        {
+            GridGraph grid = WalledGrid();
+            Path straight = PathThrough(grid, new[,] { { 0, 8 }, { 1, 8 }, { 2, 8 }, { 3, 8 }, { 4, 8 } });
+            new SimplifierModifier().Apply(straight);
+            new FastDestinationModifier().Apply(straight);
+            Assert.Equal(new[] { grid.GetNode(0, 8).position, grid.GetNode(4, 8).position }, straight.vectorPath);
+
+            Path two = PathThrough(grid, new[,] { { 0, 0 }, { 9, 9 } });
+            new FastDestinationModifier().Apply(two);
+            new SimplifierModifier().Apply(two);
+            Assert.Equal(2, two.vectorPath.Count);
+            new FastDestinationModifier().Apply(null);
+        }
+
+        [Fact]
+        public void RaycastLineListsTheCrossedNodesOrNullWhenBlocked()
+        {
+            GridGraph grid = WalledGrid();
+            NNInfo from = new NNInfo(new NNInfoInternal(grid.GetNode(1, 8)));
+            NNInfo to = new NNInfo(new NNInfoInternal(grid.GetNode(8, 8)));
+            List<GraphNode> nodes = PathFinding.RaycastLine(to, from);
+            Assert.Equal(Enumerable.Range(1, 8).Select(x => grid.GetNode(x, 8)), nodes);
+
+            NNInfo behindTheWall = new NNInfo(new NNInfoInternal(grid.GetNode(8, 2)));
+            Assert.Null(PathFinding.RaycastLine(behindTheWall, new NNInfo(new NNInfoInternal(grid.GetNode(2, 2)))));
+        }
+    }
+}
