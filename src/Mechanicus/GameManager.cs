@@ -32,14 +32,12 @@ namespace Mechanicus
             foreach (SequenceClipIntroSequence clip in introClips)
                 clip.Initialize();
 
-            introductionText.StartCoroutine(introductionText.Play());
-            while (introductionText.IsPlaying())
-            {
-                if (UnityEngine.Input.GetButtonDown("Submit"))
-                    introductionText.Skip();
+            // The text's object is hidden until Play shows it, so its routines run here.
+            StartCoroutine(introductionText.Play());
+            // Submit while the text plays shows it all; once nothing plays, submit moves on.
+            while (UnityEngine.Input.GetButtonDown("Submit") == false || introductionText.Skip() == false)
                 yield return null;
-            }
-            yield return introductionText.StartCoroutine(introductionText.Fade());
+            yield return StartCoroutine(introductionText.Fade());
 
             foreach (SequenceClipIntroSequence clip in introClips)
                 yield return clip.StartCoroutine(clip.Play());
