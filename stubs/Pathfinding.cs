@@ -58,9 +58,9 @@ namespace Pathfinding
     public class GridGraph
     {
         public static GridGraph active;
-        public readonly int width;
-        public readonly int depth;
-        public readonly float nodeSize;
+        private readonly int width;
+        private readonly int depth;
+        private readonly float nodeSize;
         private readonly GraphNode[] nodes;
 
         public GridGraph(int width, int depth, float nodeSize = 1f)

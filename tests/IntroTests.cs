@@ -18,7 +18,7 @@ namespace Tests
         /// <summary>
         /// The introduction text on its hidden object, as the first scene holds it.
         /// </summary>
-        internal static IntroductionText IntroductionText(string text)
+        internal static IntroductionText HiddenIntroductionText(string text)
         {
             GameObject intro = Hidden("IntroductionText");
             TextMeshProUGUI label = intro.AddComponent<TextMeshProUGUI>();
@@ -85,7 +85,7 @@ namespace Tests
         [Fact]
         public void IntroductionTextRevealsItselfThenFadesAndHides()
         {
-            IntroductionText intro = IntroductionText(new string('a', 30));
+            IntroductionText intro = HiddenIntroductionText(new string('a', 30));
             string shown = Output(() => intro.StartCoroutine(intro.Play()));
             Assert.Contains("[text] " + new string('a', 30), shown);
             Assert.True(intro.IsPlaying());
@@ -106,7 +106,7 @@ namespace Tests
         [Fact]
         public void SkipEndsAPlayingTextAndLetsTheCallerMoveOnOnceIdle()
         {
-            IntroductionText intro = IntroductionText(new string('a', 300));
+            IntroductionText intro = HiddenIntroductionText(new string('a', 300));
             intro.StartCoroutine(intro.Play());
             EngineHost.Step(5);
             Assert.False(intro.Skip());
@@ -228,7 +228,7 @@ namespace Tests
             GameObject scene = Hidden("GameManager");
             GameManager game = scene.AddComponent<GameManager>();
             new GameObject("EventSystem").AddComponent<UnityEngine.EventSystems.EventSystem>();
-            game.introductionText = IntroTests.IntroductionText("Intro");
+            game.introductionText = IntroTests.HiddenIntroductionText("Intro");
             game.introClips = new SequenceClipIntroSequence[] { IntroTests.CharactersClip(), IntroTests.Clip<IntroDialogFaustiniusReditus>("Reditus").SetField("partIntroFaustinius", new GameObject("Part")) };
 
             string output = Output(() =>

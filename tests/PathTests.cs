@@ -37,8 +37,16 @@ namespace Tests
             return path;
         }
 
-        private static void AssertShortenedAroundTheWall(GridGraph grid, Path path)
+        /// <summary>
+        /// Applies the modifier, on a seeker's object as the pathfinder runs it, to a path around the
+        /// wall's end; the ends stay, every kept point is paired with its node, and no segment
+        /// crosses the wall.
+        /// </summary>
+        private static void AssertShortensAroundTheWall<T>() where T : MonoModifier
         {
+            GridGraph grid = WalledGrid();
+            Path path = PathThrough(grid, aroundTheWall);
+            new GameObject("Seeker").AddComponent<T>().Apply(path);
             Assert.InRange(path.vectorPath.Count, 3, 6);
             Assert.Equal(grid.GetNode(2, 2).position, path.vectorPath.First());
             Assert.Equal(grid.GetNode(8, 2).position, path.vectorPath.Last());
@@ -52,21 +60,13 @@ namespace Tests
         [Fact]
         public void SimplifierKeepsTheEndsAndACornerThatSeesBoth()
         {
-            GridGraph grid = WalledGrid();
-            SimplifierModifier modifier = new GameObject("Seeker").AddComponent<SimplifierModifier>();
-            Path path = PathThrough(grid, aroundTheWall);
-            modifier.Apply(path);
-            AssertShortenedAroundTheWall(grid, path);
+            AssertShortensAroundTheWall<SimplifierModifier>();
         }
 
         [Fact]
         public void FastDestinationKeepsItsNodesPairedAndNeverCutsTheWall()
         {
-            GridGraph grid = WalledGrid();
-            FastDestinationModifier modifier = new GameObject("Seeker").AddComponent<FastDestinationModifier>();
-            Path path = PathThrough(grid, aroundTheWall);
-            modifier.Apply(path);
-            AssertShortenedAroundTheWall(grid, path);
+            AssertShortensAroundTheWall<FastDestinationModifier>();
         }
 
         [Fact]

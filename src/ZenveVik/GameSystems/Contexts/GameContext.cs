@@ -11,7 +11,7 @@ namespace ZenveVik.GameSystems.Contexts
     {
         private List<GameContextBehaviour> behaviours;
 
-        public IReadOnlyList<GameContextBehaviour> Behaviours
+        internal IReadOnlyList<GameContextBehaviour> Behaviours
         {
             get { return behaviours ?? (behaviours = SetupBehaviours().ToList()); }
         }
