@@ -146,6 +146,8 @@ namespace Tests
                 Assert.True(BlackboxManager.cameraTask.activeMoveGamepad);
                 Assert.False(InputInterpreterGamepadCamera.cameraDisabled);
                 Assert.True(cursor.gameObject.activeSelf);
+                GameContextSystem.RemoveLayer();
+                Assert.False(cursor.gameObject.activeSelf);
             }
             finally
             {
