@@ -13,7 +13,14 @@ namespace Tests
     {
         public PlatformTests()
         {
-            // Each test starts as a fresh process would, with no back end chosen.
+            ForgetBackEnd();
+        }
+
+        /// <summary>
+        /// As in a fresh process, no back end is chosen.
+        /// </summary>
+        private static void ForgetBackEnd()
+        {
             typeof(Platform).GetField("current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
         }
 
@@ -39,7 +46,7 @@ namespace Tests
         {
             Assert.Empty(Output(() => Platform.Initialize(new UnityConfig())));
             Assert.IsType<Unity>(Platform.Get());
-            typeof(Platform).GetField("current", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
+            ForgetBackEnd();
             Platform.Initialize(new GooglePlayConfig());
             Assert.IsType<Unity>(Platform.Get());
         }

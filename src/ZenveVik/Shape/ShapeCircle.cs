@@ -25,20 +25,12 @@ namespace ZenveVik.Shape
 
         protected override ShapeGeometry GetGeometry()
         {
-            return ShapeMath.Fan(Offset, GetOutline(), true);
+            return ShapeMath.Fan(Offset, ShapeMath.Circle(Offset, Range, Smoothness), true);
         }
 
         public override Ray[] GetRays(Transform tr)
         {
-            return ShapeMath.Rays(tr, Offset, GetOutline());
-        }
-
-        private Vector3[] GetOutline()
-        {
-            Vector3[] outline = new Vector3[Smoothness];
-            for (int i = 0; i < Smoothness; i++)
-                outline[i] = ShapeMath.Point(Offset, 360f * i / Smoothness, Range);
-            return outline;
+            return ShapeMath.Rays(tr, Offset, ShapeMath.Circle(Offset, Range, Smoothness));
         }
     }
 }

@@ -15,6 +15,17 @@ namespace ZenveVik.Shape
             return center + new Vector3(Mathf.Sin(angle * Mathf.Deg2Rad), 0, Mathf.Cos(angle * Mathf.Deg2Rad)) * radius;
         }
 
+        /// <summary>
+        /// count points evenly around a circle, the first toward +Z.
+        /// </summary>
+        public static Vector3[] Circle(Vector3 center, float radius, int count)
+        {
+            Vector3[] points = new Vector3[count];
+            for (int i = 0; i < count; i++)
+                points[i] = Point(center, 360f * i / count, radius);
+            return points;
+        }
+
         public static Vector3 Flat(Vector3 v)
         {
             return new Vector3(v.x, 0, v.z);

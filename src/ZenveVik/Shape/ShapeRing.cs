@@ -30,11 +30,13 @@ namespace ZenveVik.Shape
         protected override ShapeGeometry GetGeometry()
         {
             int n = Smoothness;
+            Vector3[] inner = ShapeMath.Circle(Offset, innerRadius, n);
+            Vector3[] outer = ShapeMath.Circle(Offset, Range, n);
             ShapeGeometry geometry = new ShapeGeometry(2 * n, 6 * n);
             for (int i = 0; i < n; i++)
             {
-                geometry.vertices[2 * i] = ShapeMath.Point(Offset, 360f * i / n, innerRadius);
-                geometry.vertices[2 * i + 1] = ShapeMath.Point(Offset, 360f * i / n, Range);
+                geometry.vertices[2 * i] = inner[i];
+                geometry.vertices[2 * i + 1] = outer[i];
                 int next = (i + 1) % n;
                 int[] quad = { 2 * i, 2 * i + 1, 2 * next + 1, 2 * i, 2 * next + 1, 2 * next };
                 quad.CopyTo(geometry.triangles, 6 * i);
@@ -45,10 +47,7 @@ namespace ZenveVik.Shape
 
         public override Ray[] GetRays(Transform tr)
         {
-            Vector3[] outline = new Vector3[Smoothness];
-            for (int i = 0; i < Smoothness; i++)
-                outline[i] = ShapeMath.Point(Offset, 360f * i / Smoothness, Range);
-            return ShapeMath.Rays(tr, Offset, outline);
+            return ShapeMath.Rays(tr, Offset, ShapeMath.Circle(Offset, Range, Smoothness));
         }
     }
 }
