@@ -1,12 +1,34 @@
 // Stand-in for the A* pathfinding library (Pathfinding): a small working grid graph. A run builds a
 // GridGraph (square cells on the XZ plane, node centres at (x + 0.5, 0, z + 0.5) times the cell
-// size) and makes it the active one; Linecast lists the nodes that a straight line crosses.
+// size) and hands it to AstarPath.active's data; Linecast lists the nodes that a straight line crosses.
 using System;
 using System.Collections.Generic;
+using Pathfinding;
 using UnityEngine;
+
+/// <summary>
+/// The scene's pathfinder; its data holds the grid graph.
+/// </summary>
+public class AstarPath : MonoBehaviour
+{
+    public static AstarPath active;
+    public AstarData data = new AstarData();
+}
 
 namespace Pathfinding
 {
+    public class AstarData
+    {
+        public GridGraph gridGraph;
+    }
+
+    /// <summary>
+    /// What a line cast hit; the stand-in fills nothing in it.
+    /// </summary>
+    public struct GraphHitInfo
+    {
+    }
+
     public class GraphNode
     {
         public Vector3 position;
@@ -57,7 +79,6 @@ namespace Pathfinding
 
     public class GridGraph
     {
-        public static GridGraph active;
         private readonly int width;
         private readonly int depth;
         private readonly float nodeSize;
@@ -84,10 +105,12 @@ namespace Pathfinding
         /// <summary>
         /// Adds to trace the nodes that the line from one point to the other crosses, in order, and
         /// returns true when one of them is not walkable. Where the line passes through a corner,
-        /// both cells beside it count as crossed, so it never slips between two blocked cells.
+        /// both cells beside it count as crossed, so it never slips between two blocked cells. The
+        /// hint node is not needed: the cells come from the points.
         /// </summary>
-        public bool Linecast(Vector3 from, Vector3 to, List<GraphNode> trace)
+        public bool Linecast(Vector3 from, Vector3 to, GraphNode hint, out GraphHitInfo hit, List<GraphNode> trace)
         {
+            hit = new GraphHitInfo();
             float fromX = from.x / nodeSize, fromZ = from.z / nodeSize;
             float dx = to.x / nodeSize - fromX, dz = to.z / nodeSize - fromZ;
             int x = (int)MathF.Floor(fromX), z = (int)MathF.Floor(fromZ);

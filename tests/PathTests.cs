@@ -15,14 +15,16 @@ namespace Tests
         };
 
         /// <summary>
-        /// A 10 by 10 grid with a wall at x 5 from z 0 to 6, made the active graph.
+        /// A 10 by 10 grid with a wall at x 5 from z 0 to 6, made the active pathfinder's graph.
         /// </summary>
         private static GridGraph WalledGrid()
         {
-            GridGraph.active = new GridGraph(10, 10);
+            GridGraph grid = new GridGraph(10, 10);
             for (int z = 0; z <= 6; z++)
-                GridGraph.active.GetNode(5, z).Walkable = false;
-            return GridGraph.active;
+                grid.GetNode(5, z).Walkable = false;
+            AstarPath.active = new GameObject("A*").AddComponent<AstarPath>();
+            AstarPath.active.data.gridGraph = grid;
+            return grid;
         }
 
         private static Path PathThrough(GridGraph grid, int[,] cells)
@@ -39,22 +41,17 @@ namespace Tests
 
         /// <summary>
         /// Applies the modifier, on a seeker's object as the pathfinder runs it, to a path around the
-        /// wall's end; the ends stay, every kept point is paired with its node, and no segment
-        /// crosses the wall.
+        /// wall's end; it keeps the ends and the two corners beside the wall's end, each point paired
+        /// with its node.
         /// </summary>
         private static void AssertShortensAroundTheWall<T>() where T : MonoModifier
         {
             GridGraph grid = WalledGrid();
             Path path = PathThrough(grid, aroundTheWall);
             new GameObject("Seeker").AddComponent<T>().Apply(path);
-            Assert.InRange(path.vectorPath.Count, 3, 6);
-            Assert.Equal(grid.GetNode(2, 2).position, path.vectorPath.First());
-            Assert.Equal(grid.GetNode(8, 2).position, path.vectorPath.Last());
-            Assert.Equal(path.path.Count, path.vectorPath.Count);
-            for (int i = 0; i < path.path.Count; i++)
-                Assert.Equal(path.path[i].position, path.vectorPath[i]);
-            for (int i = 0; i + 1 < path.vectorPath.Count; i++)
-                Assert.False(grid.Linecast(path.vectorPath[i], path.vectorPath[i + 1], new List<GraphNode>()), "segment " + i + " crosses the wall");
+            Path expected = PathThrough(grid, new[,] { { 2, 2 }, { 4, 7 }, { 6, 7 }, { 8, 2 } });
+            Assert.Equal(expected.vectorPath, path.vectorPath);
+            Assert.Equal(expected.path, path.path);
         }
 
         [Fact]
@@ -96,6 +93,10 @@ namespace Tests
 
             NNInfo behindTheWall = new NNInfo(new NNInfoInternal(grid.GetNode(8, 2)));
             Assert.Null(PathFinding.RaycastLine(behindTheWall, new NNInfo(new NNInfoInternal(grid.GetNode(2, 2)))));
+
+            // From (4.5, 8.5) to (7.5, 5.5), the line touches the wall's top cell only at its corner.
+            NNInfo pastTheCorner = new NNInfo(new NNInfoInternal(grid.GetNode(7, 5)));
+            Assert.Null(PathFinding.RaycastLine(pastTheCorner, new NNInfo(new NNInfoInternal(grid.GetNode(4, 8)))));
         }
     }
 }

@@ -12,7 +12,8 @@ namespace ZenveVik.PathFinding
         public static List<GraphNode> RaycastLine(NNInfo to, NNInfo from)
         {
             List<GraphNode> nodes = new List<GraphNode>();
-            if (GridGraph.active.Linecast(from.position, to.position, nodes))
+            GraphHitInfo hit;
+            if (AstarPath.active.data.gridGraph.Linecast(from.position, to.position, from.node, out hit, nodes))
                 return null;
             return nodes;
         }

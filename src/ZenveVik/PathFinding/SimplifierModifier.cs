@@ -44,8 +44,7 @@ namespace ZenveVik.PathFinding
                 NNInfo from = new NNInfo(new NNInfoInternal(p.path[i]));
                 int jReset = 0;
 
-                // j stops before the final entry, so the original first point is never removed.
-                for (int j = i + 1; j < p.vectorPath.Count - 1; ++j)
+                for (int j = i + 1; j < p.vectorPath.Count; ++j)
                 {
                     NNInfo to = new NNInfo(new NNInfoInternal(p.path[j]));
                     List<GraphNode> nodes = PathFinding.RaycastLine(to, from);
