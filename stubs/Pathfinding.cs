@@ -1,6 +1,7 @@
 // Stand-in for the A* pathfinding library (Pathfinding): a small working grid graph. A run builds a
 // GridGraph (square cells on the XZ plane, node centres at (x + 0.5, 0, z + 0.5) times the cell
-// size) and hands it to AstarPath.active's data; Linecast lists the nodes that a straight line crosses.
+// size) and hands it to AstarPath.active's data; Linecast lists the nodes that a straight line
+// crosses.
 using System;
 using System.Collections.Generic;
 using Pathfinding;

@@ -25,7 +25,7 @@ namespace Tests
             public float GetInnerRadius() { return inner; }
             public float GetOuterRadius() { return outer; }
             public Vector3[] GetCells() { return new[] { Vector3.zero, new Vector3(1, 0, 0) }; }
-            public float GetCellSize() { return 1; }
+            public float GetCellSize() { return 2; }
         }
 
         /// <summary>
@@ -92,6 +92,56 @@ namespace Tests
             Assert.Equal(4, received.Count);
         }
 
+        private static Vector3[] Vertices(Shape shape)
+        {
+            ShapeGeometry geometry = new ShapeGeometry();
+            shape.AddListener(g => geometry = g, out IDisposable unsubscriber);
+            return geometry.vertices;
+        }
+
+        private static void AssertNear(Vector3 expected, Vector3 actual)
+        {
+            Assert.True(Vector3.Distance(expected, actual) < 0.001f, "expected " + expected + ", got " + actual);
+        }
+
+        [Fact]
+        public void EachShapesOutlineComesFromItsData()
+        {
+            Data data = new Data();
+            Vector3[] cone = Vertices(new ShapeCone(data));
+            AssertNear(Vector3.zero, cone[0]);
+            AssertNear(new Vector3(-2.1213f, 0, 2.1213f), cone[1]);
+            AssertNear(new Vector3(0, 0, 3), cone[13]);
+            AssertNear(new Vector3(2.1213f, 0, 2.1213f), cone[25]);
+
+            Vector3[] rectangle = Vertices(new ShapeRectangle(data));
+            Assert.Equal(new[] { new Vector3(0, 0, 2), new Vector3(-1, 0, 0), new Vector3(-1, 0, 4), new Vector3(1, 0, 4), new Vector3(1, 0, 0) }, rectangle);
+
+            Vector3[] ring = Vertices(new ShapeRing(data));
+            AssertNear(new Vector3(0, 0, 1), ring[0]);
+            AssertNear(new Vector3(0, 0, 3), ring[1]);
+            AssertNear(new Vector3(3, 0, 0), ring[13]);
+
+            Vector3[] grid = Vertices(new ShapeGrid(data));
+            Assert.Equal(new[] { new Vector3(1, 0, -1), new Vector3(1, 0, 1), new Vector3(3, 0, 1), new Vector3(3, 0, -1) }, grid.Skip(4));
+        }
+
+        [Fact]
+        public void RaysLeaveTheCenterAtTheTransformThroughEachOutlinePoint()
+        {
+            Shape rectangle = new ShapeRectangle(new Data { offset = new Vector3(0, 0, 1), width = 3, length = 6 });
+            Vector3[] vertices = Vertices(rectangle);
+            Transform caster = new GameObject("Caster").transform;
+            caster.position = new Vector3(5, 0, 5);
+            Ray[] rays = rectangle.GetRays(caster);
+            Assert.Equal(4, rays.Length);
+            for (int i = 0; i < rays.Length; i++)
+            {
+                AssertNear(caster.position + vertices[0], rays[i].origin);
+                AssertNear((caster.position + vertices[i + 1] - rays[i].origin).normalized, rays[i].direction);
+            }
+        }
+
         [Fact]
         public void RangeAndSmoothnessKeepToTheirBounds()
         {
@@ -143,6 +193,20 @@ namespace Tests
             Assert.False(ShapeUtils.InArea(data, center, lookAt, new EmptyArea()));
         }
 
+        [Fact]
+        public void InAreaTurnsTheOffsetWithTheFacing()
+        {
+            IShapeRectangle rectangle = Only.As<IShapeRectangle>(new Data { offset = new Vector3(0, 0, 1) });
+            Vector3 east = new Vector3(1, 0, 0);
+            Assert.True(ShapeRectangle.InArea(rectangle, Vector3.zero, east, new Vector3(4.5f, 0, -0.5f)));
+            Assert.False(ShapeRectangle.InArea(rectangle, Vector3.zero, east, new Vector3(0.5f, 0, 1.5f)));
+            Assert.False(ShapeRectangle.InArea(rectangle, Vector3.zero, Vector3.zero, new Vector3(50, 0, 0)));
+            Assert.True(ShapeRectangle.InArea(rectangle, Vector3.zero, Vector3.zero, new Vector3(0, 0, 4.5f)));
+
+            IShapeCone cone = Only.As<IShapeCone>(new Data { offset = new Vector3(0, 0, 2) });
+            Assert.True(ShapeCone.InArea(cone, Vector3.zero, east, new Vector3(4, 0, 0)));
+        }
+
         private class EmptyArea : IShapeArea
         {
             public IEnumerable<Vector3> GetOutlineVertices() { return new Vector3[0]; }
@@ -163,6 +227,13 @@ namespace Tests
             Assert.Equal(25, mesh.vertices.Length);
             Assert.Equal(72, mesh.triangles.Length);
             Assert.Equal(0, renderer.GetMeshRenderer().material.color.g);
+
+            GameObject other = Hidden("Other ground");
+            CircleRenderer blue = other.AddComponent<CircleRenderer>();
+            blue.material = renderer.material;
+            blue.color = new Color(0, 0, 1);
+            other.SetActive(true);
+            Assert.Equal(0, renderer.GetMeshRenderer().material.color.b);
 
             renderer.shape.Smoothness = 6;
             Assert.Equal(7, mesh.vertices.Length);

@@ -1,5 +1,5 @@
 // Stand-in for the engine (UnityEngine): the renderer's side is plain. Meshes and materials hold
-// what the scripts give them; nothing is drawn.
+// what the scripts give them, and a renderer reads its own copy of its material; nothing is drawn.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -33,6 +33,16 @@ namespace UnityEngine
         private readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         public Color color = Color.white;
 
+        public Material()
+        {
+        }
+
+        public Material(Material source)
+        {
+            color = source.color;
+            floats = new Dictionary<string, float>(source.floats);
+        }
+
         public float GetFloat(string property)
         {
             floats.TryGetValue(property, out float value);
@@ -61,7 +71,29 @@ namespace UnityEngine
 
     public class MeshRenderer : Component
     {
-        public Material material;
+        private Material assigned;
+        private bool copied;
+
+        /// <summary>
+        /// The renderer's own copy of the material it was given, made on first read.
+        /// </summary>
+        public Material material
+        {
+            get
+            {
+                if (copied == false && assigned != null)
+                {
+                    assigned = new Material(assigned);
+                    copied = true;
+                }
+                return assigned;
+            }
+            set
+            {
+                assigned = value;
+                copied = false;
+            }
+        }
     }
 
     public class Rigidbody : Component

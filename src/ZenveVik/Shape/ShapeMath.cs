@@ -68,22 +68,28 @@ namespace ZenveVik.Shape
             }
         }
 
+        /// <summary>
+        /// Rays from the shape's center, placed at the transform, through each outline point.
+        /// </summary>
         public static Ray[] Rays(Transform tr, Vector3 center, Vector3[] outline)
         {
             Ray[] rays = new Ray[outline.Length];
             for (int i = 0; i < outline.Length; i++)
-                rays[i] = new Ray(tr.position, outline[i] - center);
+                rays[i] = new Ray(tr.position + center, outline[i] - center);
             return rays;
         }
 
         /// <summary>
-        /// The flat direction from center to lookAt, and the point's flat offset from center plus
-        /// offset.
+        /// The flat direction from center to lookAt, +Z when they meet, and the point's flat offset
+        /// from center plus offset turned with it: offset's z along the direction, its x across it.
         /// </summary>
         public static Vector3 Local(Vector3 offset, Vector3 center, Vector3 lookAt, Vector3 p, out Vector3 direction)
         {
             direction = Flat(lookAt - center).normalized;
-            return Flat(p - center - offset);
+            if (direction.magnitude == 0)
+                direction = new Vector3(0, 0, 1);
+            Vector3 across = new Vector3(direction.z, 0, -direction.x);
+            return Flat(p - center - direction * offset.z - across * offset.x);
         }
     }
 }
