@@ -64,25 +64,35 @@ namespace Tests
             Assert.Equal("Go to the tech", Slot(ControllerHelper.ACTION_ID.ACTION_7));
             Assert.Equal("Go to the cohort", Slot(ControllerHelper.ACTION_ID.ACTION_8));
 
-            Frame(KeyCode.JoystickButton4);
-            Assert.True(nav.menuShop.activeSelf);
-            Assert.False(nav.menuMission.activeSelf);
             Frame(KeyCode.JoystickButton5);
             Assert.True(nav.menuTeam.activeSelf);
-            Assert.False(nav.menuShop.activeSelf);
+            Assert.False(nav.menuMission.activeSelf);
+            Assert.Equal("Go to the missions", Slot(ControllerHelper.ACTION_ID.ACTION_7));
+            Assert.Equal("Go to the tech", Slot(ControllerHelper.ACTION_ID.ACTION_8));
+            Frame(KeyCode.JoystickButton4);
+            Assert.True(nav.menuMission.activeSelf);
+            Assert.False(nav.menuTeam.activeSelf);
 
             eventSystem.SetSelectedGameObject(nav.btnShop.gameObject);
             GameContextSystem.AddLayer(GameContextDialog.Get());
             Assert.False(helper.gameObject.activeSelf);
             Assert.Null(Slot(ControllerHelper.ACTION_ID.ACTION_8));
             Frame(KeyCode.JoystickButton4);
-            Assert.True(nav.menuTeam.activeSelf);
+            Assert.True(nav.menuMission.activeSelf);
             eventSystem.SetSelectedGameObject(nav.btnMission.gameObject);
 
             GameContextSystem.RemoveLayer();
             Assert.Same(nav.btnShop.gameObject, eventSystem.currentSelectedGameObject);
             Assert.True(helper.gameObject.activeSelf);
             Assert.Equal("Go to the cohort", Slot(ControllerHelper.ACTION_ID.ACTION_8));
+
+            Frame(KeyCode.JoystickButton4);
+            Assert.True(nav.menuShop.activeSelf);
+            Assert.Equal("Go to the cohort", Slot(ControllerHelper.ACTION_ID.ACTION_7));
+            Assert.Equal("Go to the missions", Slot(ControllerHelper.ACTION_ID.ACTION_8));
+            Frame(KeyCode.JoystickButton4);
+            Assert.True(nav.menuTeam.activeSelf);
+            Assert.Same(GameContextArkCohort.Get(), GameContextSystem.GetCurrent());
         }
 
         private class Recorder : GameContextBehaviour
@@ -136,6 +146,9 @@ namespace Tests
                 Assert.Equal("Open canticles", Slot(ControllerHelper.ACTION_ID.ACTION_5));
                 Assert.Equal(I2LocalizationConfig.GLOBAL_ACTION.G_DPAD_LEFT, helper.slots[(int)ControllerHelper.ACTION_ID.ACTION_5].globalAction);
                 Assert.True(cursor.gameObject.activeSelf);
+                GameContextSystem.AddLayer(GameContextBattleSkillAttackSingleTarget.Get());
+                Assert.Equal(HUDGamepadCursor.STATE.ATTACK, cursor.state);
+                GameContextSystem.RemoveLayer();
                 Assert.Equal(HUDGamepadCursor.STATE.MOVE, cursor.state);
 
                 GameContextSystem.AddLayer(GameContextBattleSkillBar.Get());

@@ -1,5 +1,7 @@
+using Mechanicus.Contexts;
 using UnityEngine;
 using UnityEngine.UI;
+using ZenveVik.GameSystems.Contexts;
 
 namespace Mechanicus.ArkMechanicus.UI
 {
@@ -17,13 +19,20 @@ namespace Mechanicus.ArkMechanicus.UI
         public GameObject menuShop;
 
         /// <summary>
-        /// Shows the button's menu and hides the others.
+        /// Shows the button's menu and hides the others, and puts that menu's controller context on
+        /// top in place of the one there.
         /// </summary>
         public void SelectMenu(Button button)
         {
             menuMission.SetActive(button == btnMission);
             menuTeam.SetActive(button == btnTeam);
             menuShop.SetActive(button == btnShop);
+            GameContext context = button == btnMission ? GameContextArkMission.Get()
+                : button == btnTeam ? GameContextArkCohort.Get() : (GameContext)GameContextArkTech.Get();
+            if (GameContextSystem.GetCurrent() == context)
+                return;
+            GameContextSystem.RemoveLayer();
+            GameContextSystem.AddLayer(context);
         }
     }
 }
