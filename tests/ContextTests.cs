@@ -143,8 +143,8 @@ namespace Tests
             {
                 GameContextSystem.AddLayer(GameContextBattleControlMe.Get());
                 Assert.Equal(ControllerHelper.SKIN.SKIN_2, helper.skin);
-                Assert.Equal("Open canticles", Slot(ControllerHelper.ACTION_ID.ACTION_5));
-                Assert.Equal(I2LocalizationConfig.GLOBAL_ACTION.G_DPAD_LEFT, helper.slots[(int)ControllerHelper.ACTION_ID.ACTION_5].globalAction);
+                Assert.Equal("Open canticles", Slot(ControllerHelper.ACTION_ID.ACTION_4));
+                Assert.Equal(I2LocalizationConfig.GLOBAL_ACTION.G_DPAD_LEFT, helper.slots[(int)ControllerHelper.ACTION_ID.ACTION_4].globalAction);
                 Assert.True(cursor.gameObject.activeSelf);
                 GameContextSystem.AddLayer(GameContextBattleSkillAttackSingleTarget.Get());
                 Assert.Equal(HUDGamepadCursor.STATE.ATTACK, cursor.state);
@@ -195,6 +195,15 @@ namespace Tests
             Frame();
             Assert.True(helper.gameObject.activeSelf);
             Assert.Equal("Later", Slot(ControllerHelper.ACTION_ID.ACTION_1));
+
+            helper.Close();
+            GameContextBehaviourControllerHelperOpen ended = new GameContextBehaviourControllerHelperOpen(2).SetAction2("Gone", I2LocalizationConfig.GLOBAL_ACTION.G_CANCEL);
+            ended.Enable(GameContextSystem.INDEX.MAIN);
+            Frame();
+            ended.Disable(GameContextSystem.INDEX.MAIN);
+            Frame();
+            Assert.False(helper.gameObject.activeSelf);
+            Assert.Null(Slot(ControllerHelper.ACTION_ID.ACTION_2));
         }
 
         [Fact]

@@ -238,6 +238,10 @@ namespace Tests
             renderer.shape.Smoothness = 6;
             Assert.Equal(7, mesh.vertices.Length);
             Assert.Equal(18, mesh.triangles.Length);
+
+            ShapeCircle kept = renderer.shape;
+            UnityEngine.Object.Destroy(ground);
+            Assert.False(kept.HasListeners());
         }
     }
 }

@@ -18,14 +18,14 @@ namespace Mechanicus.Contexts
     {
         protected override IEnumerable<GameContextBehaviour> SetupBehaviours()
         {
-            // Slot 5 is set twice. Both entries are kept and applied in order, so the canticles
-            // hint set last is what ends up shown.
+            // The noosphere hint keeps slot 5, as in the noosphere phase, and the canticles hint
+            // takes slot 4.
             yield return new GameContextBehaviourControllerHelperOpen().SetSkin(ControllerHelper.SKIN.SKIN_2)
                 .SetAction8(ScriptLocalization.DlcHeretek.ActionMoveGamepadCursor, I2LocalizationConfig.GLOBAL_ACTION.G_LEFT_STICK)
                 .SetAction7(ScriptLocalization.DlcHeretek.ActionCameraZoomRotate, I2LocalizationConfig.GLOBAL_ACTION.G_RIGHT_STICK)
                 .SetAction6(ScriptLocalization.DlcHeretek.ActionHoldSkillBar, I2LocalizationConfig.GLOBAL_ACTION.NONE)
                 .SetAction5(ScriptLocalization.DlcHeretek.ActionHoldNoosphere, I2LocalizationConfig.GLOBAL_ACTION.NONE)
-                .SetAction5(ScriptLocalization.DlcHeretek.ActionOpenCanticles, I2LocalizationConfig.GLOBAL_ACTION.G_DPAD_LEFT)
+                .SetAction4(ScriptLocalization.DlcHeretek.ActionOpenCanticles, I2LocalizationConfig.GLOBAL_ACTION.G_DPAD_LEFT)
                 .SetAction1(ScriptLocalization.DlcHeretek.ActionMove, I2LocalizationConfig.GLOBAL_ACTION.G_SUBMIT)
                 ;
             // Puts the gamepad cursor in MOVE state while this context is active and hides it

@@ -28,6 +28,10 @@ namespace Mechanicus.Contexts
         /// applies them in insertion order, the later one winning.
         /// </summary>
         [ShowInInspector] private List<ControllerHelper.Action> actions = new List<ControllerHelper.Action>();
+        /// <summary>
+        /// True from Enable to Disable, so a delayed Open that comes after Disable does nothing.
+        /// </summary>
+        private bool enabled;
 
         /// <summary>
         /// Defaults to 0, which means the helper opens in the same call as Enable.
@@ -94,10 +98,10 @@ namespace Mechanicus.Contexts
         /// </summary>
         public override void Enable(GameContextSystem.INDEX index)
         {
+            enabled = true;
             if (frameToWait > 0)
             {
-                // The delayed Open is not tied to Disable. If the context ends before the delay
-                // runs, the helper still opens afterwards.
+                // If the context ends before the delay runs, the delayed Open does nothing.
                 ZenveVik.TimeManager.TimeManager.Delay(frameToWait, Open);
             }
             else
@@ -111,6 +115,8 @@ namespace Mechanicus.Contexts
         /// </summary>
         private void Open()
         {
+            if (enabled == false)
+                return;
             // Slots not listed in actions are not touched here, so they keep whatever the helper
             // already holds.
             ControllerManager.OpenControllerHelper(this.skin);
@@ -155,6 +161,7 @@ namespace Mechanicus.Contexts
         /// </summary>
         public override void Disable(GameContextSystem.INDEX index)
         {
+            enabled = false;
             // The slots are cleared after closing, on the same ControllerHelper instance.
             ControllerManager.CloseControllerHelper();
             foreach (ControllerHelper.Action action in actions)

@@ -49,7 +49,7 @@ namespace Mechanicus.Saves
             try{
                 // Opens an existing file only and throws if it is missing, which ends up as a null
                 // result.
-                using (FileStream fs = File.Open(filePath, FileMode.Open))
+                using (FileStream fs = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.Read))
                     foreach (byte b in crc32.ComputeHash(fs)) 
                 {
                     hash += b.ToString("x2").ToLower();

@@ -61,7 +61,7 @@ namespace ZenveVik.Shape
             MeshFilter.mesh.RecalculateBounds();
         }
 
-        ~ShapeRenderer()
+        private void OnDestroy()
         {
             if (unsubscriber != null)
                 unsubscriber.Dispose();
