@@ -86,7 +86,7 @@ namespace Mechanicus.Saves
 						continue;
 					}
 					saveStatesNotOrdered.Add(index.Value, save);
-					if (index != null && index > maxIndex) {
+					if (index > maxIndex) {
                         maxIndex = index.Value;
                     }
                 }
@@ -211,15 +211,12 @@ namespace Mechanicus.Saves
             {
                 if (autoSaveStates[i] == null)
                 {
-                    int index = SaveUtils.AUTOSAVE_REPORT_INDEX + i;
-                    SaveState saveState = Create(index);
-                    return saveState;
+                    return Create(SaveUtils.AUTOSAVE_REPORT_INDEX + i);
                 }
             }
             
             // Orders by dateUpdated and treats null as oldest.
-            SaveState saveState2 = autoSaveStates.OrderBy(e => e?.data.dateUpdated ?? DateTime.MinValue).ToList().First();
-            return saveState2;
+            return autoSaveStates.OrderBy(e => e?.data.dateUpdated ?? DateTime.MinValue).First();
         }
         
         public static void Save(SaveState state,  SaveState.SAVE_DATA saveData, SaveState.Data.TYPE type, out SaveResult result, int? overrideIndex = null)
@@ -273,8 +270,7 @@ namespace Mechanicus.Saves
             {
                 type = SaveState.Data.TYPE.AUTOSAVE;
             }
-            SaveState saveState = SaveState.Create(index, type);
-            return saveState;
+            return SaveState.Create(index, type);
         }
         
         [CanBeNull]
