@@ -27,7 +27,7 @@ namespace Mechanicus.Saves
                 
                 // Turns "AB-CD-EF-01" into "abcdef01".
                 hash = BitConverter.ToString(hashByte).Replace("-", string.Empty).ToLower();
-            } catch(Exception ex)
+            } catch(Exception)
             {
                 // Any failure gives null rather than an empty string, so callers can tell an error
                 // from a result.
@@ -54,7 +54,7 @@ namespace Mechanicus.Saves
                 {
                     hash += b.ToString("x2").ToLower();
                 }
-            } catch(Exception ex)
+            } catch(Exception)
             {
                 return null;
             }
