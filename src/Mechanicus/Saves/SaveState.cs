@@ -480,7 +480,7 @@ namespace Mechanicus.Saves
             }
             
             string crc32Ref = string.Empty;
-            string crc32MetaFile = string.Empty;
+            string crc32File = string.Empty;
             if (unityObjects != null)
             {
                 try
@@ -559,7 +559,7 @@ namespace Mechanicus.Saves
 						filename);
 					return;
 				}
-				crc32MetaFile = crcFile;
+				crc32File = crcFile;
 				
             }
             catch (Exception e)
@@ -572,15 +572,15 @@ namespace Mechanicus.Saves
 			switch (filename)
 			{
 				case FILE_META:
-					saveInfo.crc32Meta = crc32MetaFile;
+					saveInfo.crc32Meta = crc32File;
 					saveInfo.crc32MetaRef = crc32Ref;
 					break;
 				case FILE_DUNGEON:
-					saveInfo.crc32Dungeon = crc32MetaFile;
+					saveInfo.crc32Dungeon = crc32File;
 					saveInfo.crc32DungeonRef = crc32Ref;
 					break;
 				case FILE_BATTLE:
-					saveInfo.crc32Battle = crc32MetaFile;
+					saveInfo.crc32Battle = crc32File;
 					saveInfo.crc32BattleRef = crc32Ref;
 					break;
 			}
