@@ -33,7 +33,7 @@ namespace ZenveVik.Shape
                 // example, with a max of 50, setting 80 gives 50.
                 if (value <= 0.0f)
                     return;
-                range = !(value >= rangeMax) ? value : rangeMax;
+                range = value >= rangeMax ? rangeMax : value;
                 NotifyShapeModification();
             }
         }
