@@ -14,8 +14,7 @@ namespace ZenveVik.Platform
         {
             // Steam is picked only when the config implements ISteamConfig. Any other config gets
             // the Unity back end.
-            ISteamConfig steamConfig = config as ISteamConfig;
-            if (steamConfig != null)
+            if (config is ISteamConfig)
                 current = new Steam();
             if (current == null)
                 current = new Unity();
