@@ -177,7 +177,7 @@ namespace Mechanicus.Saves
 
             // Looks for the most recent autosave. With no autosaves it stays at DateTime.MinValue,
             // and the interval check then allows saving.
-            DateTime minimumDate = DateTime.MinValue;
+            DateTime newestDate = DateTime.MinValue;
             foreach (SaveState saveState in autoSaveStates)
             {
                 if (saveState == null)
@@ -185,15 +185,15 @@ namespace Mechanicus.Saves
                     continue;
                 }
                 
-                if (saveState.data.dateUpdated > minimumDate)
+                if (saveState.data.dateUpdated > newestDate)
                 {
-                    minimumDate = saveState.data.dateUpdated;
+                    newestDate = saveState.data.dateUpdated;
                 }
             }
             
             // Blocks autosaving until AUTOSAVE_MINIMUM_DURATION_INTERVAL seconds, which is 15
             // minutes, have passed since the newest autosave.
-            if ((DateTime.Now - minimumDate).TotalSeconds < SaveUtils.AUTOSAVE_MINIMUM_DURATION_INTERVAL)
+            if ((DateTime.Now - newestDate).TotalSeconds < SaveUtils.AUTOSAVE_MINIMUM_DURATION_INTERVAL)
             {
                 return false;
             }
